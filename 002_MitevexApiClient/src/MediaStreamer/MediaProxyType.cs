@@ -1,0 +1,35 @@
+#pragma warning disable 108 // Disable "CS0108 X hides inherited member X. Use the new keyword if hiding was intended."
+#pragma warning disable 114 // Disable "CS0114 X hides inherited member X. Did you mean to override the inherited member or us the new keyword?."
+
+namespace Mitevex.ApiClient.MediaStreamer
+{
+    using System = global::System;
+
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.6.1.0 (NJsonSchema v11.5.1.0 (Newtonsoft.Json v13.0.0.0))")]
+    public enum MediaProxyType
+    {
+
+        [System.Text.Json.Serialization.JsonStringEnumMemberName("LiveSnapshot")]
+        LiveSnapshot = 0, 
+
+        [System.Text.Json.Serialization.JsonStringEnumMemberName("LiveVideo")]
+        LiveVideo = 1, 
+
+        [System.Text.Json.Serialization.JsonStringEnumMemberName("DvrSnapshot")]
+        DvrSnapshot = 2, 
+
+        [System.Text.Json.Serialization.JsonStringEnumMemberName("DvrHlsVideo")]
+        DvrHlsVideo = 3, 
+
+        [System.Text.Json.Serialization.JsonStringEnumMemberName("DvrExport")]
+        DvrExport = 4, 
+
+        [System.Text.Json.Serialization.JsonStringEnumMemberName("StaticFileHlsVideo")]
+        StaticFileHlsVideo = 5, 
+
+    }
+
+}
+
+#pragma warning restore  108
+#pragma warning restore  114
