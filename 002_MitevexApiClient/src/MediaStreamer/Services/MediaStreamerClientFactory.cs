@@ -1,18 +1,18 @@
 using System;
 using System.Net.Http;
 
-namespace Mitevex.ApiClient.Streamer.Services;
+namespace Mitevex.ApiClient.MediaStreamer.Services;
 
-public sealed class VideoStreamerClientFactory : IVideoStreamerClientFactory
+public sealed class MediaStreamerClientFactory : IMediaStreamerClientFactory
 {
     private readonly IHttpClientFactory _httpClientFactory;
 
-    public VideoStreamerClientFactory(IHttpClientFactory httpClientFactory)
+    public MediaStreamerClientFactory(IHttpClientFactory httpClientFactory)
     {
         _httpClientFactory = httpClientFactory;
     }
 
-    public IVideoStreamerApiClient CreateClient(string address)
+    public IMediaStreamerApiClient CreateClient(string address)
     {
         // Empty or whitespace addresses are rejected before Uri parsing; relative or malformed
         // ones still throw from the Uri constructor.
@@ -23,8 +23,8 @@ public sealed class VideoStreamerClientFactory : IVideoStreamerClientFactory
 
         // Each call takes a fresh client from the named configuration, so handlers and settings
         // registered under that name apply, and BaseAddress set here affects only this instance.
-        var httpClient = _httpClientFactory.CreateClient(Constants.DefaultVideoStreamerApiHttpClientName);
+        var httpClient = _httpClientFactory.CreateClient(Constants.DefaultMediaStreamerApiHttpClientName);
         httpClient.BaseAddress = new Uri(address);
-        return new VideoStreamerApiClient(httpClient);
+        return new MediaStreamerApiClient(httpClient);
     }
 }

@@ -1,0 +1,6 @@
+namespace Mitevex.ApiClient.MediaStreamer;
+
+public class CleanupDvrParametersRequest
+{
+    public long? Before { get; set; }
+}

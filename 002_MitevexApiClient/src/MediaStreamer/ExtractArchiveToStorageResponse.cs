@@ -1,0 +1,6 @@
+namespace Mitevex.ApiClient.MediaStreamer;
+
+public class ExtractArchiveToStorageResponse
+{
+    public string Id { get; set; } = string.Empty;
+}

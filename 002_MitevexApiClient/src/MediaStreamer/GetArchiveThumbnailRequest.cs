@@ -1,0 +1,6 @@
+namespace Mitevex.ApiClient.MediaStreamer;
+
+public class GetArchiveThumbnailRequest
+{
+    public long Time { get; set; }
+}

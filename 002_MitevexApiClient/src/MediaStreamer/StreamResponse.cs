@@ -1,0 +1,12 @@
+namespace Mitevex.ApiClient.MediaStreamer;
+
+public class StreamResponse
+{
+    public Guid Id { get; set; }
+
+    public string Name { get; set; } = string.Empty;
+
+    public string Url { get; set; } = string.Empty;
+
+    public StreamType Type { get; set; }
+}
