@@ -16,8 +16,6 @@ namespace MediaStreamerServer
     {
         private sealed record StoredStream(string Tenant, StreamResponse Stream, List<RecordResponse> Records);
 
-        private sealed record Camera(string Id, string Name, string Url);
-
         /// <summary>
         /// Builds the app from command-line style args (settings such as --urls or --Auth:ClientId= override appsettings.json).
         /// </summary>
@@ -30,7 +28,7 @@ namespace MediaStreamerServer
             var clientId = app.Configuration["Auth:ClientId"];
             var clientSecret = app.Configuration["Auth:ClientSecret"];
             var realms = app.Configuration.GetSection("Auth:Realms").Get<string[]>() ?? [];
-            var providers = app.Configuration.GetSection("Providers").GetChildren().ToDictionary(section => section.Key, section => section.Get<Camera[]>() ?? []);
+            var providers = app.Configuration.GetSection("Providers").GetChildren().ToDictionary(section => section.Key, section => section.Get<CameraInfoResponse[]>() ?? []);
 
             var gate = new SemaphoreSlim(1);
             var tokens = new HashSet<string>();
@@ -101,14 +99,13 @@ namespace MediaStreamerServer
             {
                 if (!providers.TryGetValue(provider, out var cameras)) return Results.NotFound();
                 var tenant = Tenant(request);
-                bool Exists(Camera camera) => streams.Values.Any(stored => stored.Tenant == tenant && stored.Stream.Url == camera.Url);
+                bool Exists(CameraInfoResponse camera) => streams.Values.Any(stored => stored.Tenant == tenant && stored.Stream.Url == camera.Url);
                 return Results.Ok(cameras
-                    .Where(camera => cameraExistence switch { CameraExistenceType.Existing => Exists(camera), CameraExistenceType.NonExisting => !Exists(camera), _ => true })
-                    .Select(camera => new CameraInfoResponse { Id = camera.Id, Name = camera.Name, Url = camera.Url }));
+                    .Where(camera => cameraExistence switch { CameraExistenceType.Existing => Exists(camera), CameraExistenceType.NonExisting => !Exists(camera), _ => true }));
             });
 
             app.MapGet("api/providers/{provider}/cameras/by-ids", (string provider, string[] ids) => providers.TryGetValue(provider, out var cameras)
-                ? Results.Ok(cameras.Where(camera => ids.Contains(camera.Id)).Select(camera => new CameraInfoResponse { Id = camera.Id, Name = camera.Name, Url = camera.Url }))
+                ? Results.Ok(cameras.Where(camera => ids.Contains(camera.Id)))
                 : Results.NotFound());
 
             app.MapGet("api/media/{id:guid}/snapshot", (Guid id) => WithStream(id, stored => Results.Bytes([0xFF, 0xD8, 0xFF, 0xD9], "image/jpeg")));
