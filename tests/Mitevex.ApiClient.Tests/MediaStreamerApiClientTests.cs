@@ -16,7 +16,7 @@ public class MediaStreamerApiClientTests
 
         Assert.Contains(await client.GetProvidersAsync(), provider => provider.Name == "lab");
         Assert.Equal(["c1", "c2"], (await client.GetCamerasAsync("lab", null, "t1")).Select(camera => camera.Id));
-        Assert.Equal(["c2"], (await client.GetProviderCamerasAsync("lab", ["c2", "c9"])).Select(camera => camera.Id));
+        Assert.Equal(["c2"], (await client.GetProviderCamerasAsync("lab", ["c9", "c2"])).Select(camera => camera.Id));
     }
 
     [Fact]
