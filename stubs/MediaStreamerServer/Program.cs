@@ -129,14 +129,15 @@ namespace MediaStreamerServer
             {
                 var process = Process.GetCurrentProcess();
                 var memory = GC.GetGCMemoryInfo();
+                // Linux tells the machine's figures in /proc/meminfo (kB); elsewhere the runtime's view of memory is used.
                 var meminfo = File.Exists("/proc/meminfo")
                     ? File.ReadLines("/proc/meminfo").Select(line => line.Split(':')).ToDictionary(parts => parts[0], parts => long.Parse(parts[1].Trim().Split(' ')[0]) * 1024)
-                    : [];
+                    : new() { ["MemTotal"] = memory.TotalAvailableMemoryBytes, ["MemAvailable"] = memory.TotalAvailableMemoryBytes - memory.MemoryLoadBytes };
                 return new SystemStatusResponse
                 {
                     SystemCpuLoad = process.TotalProcessorTime.TotalSeconds / ((DateTime.Now - process.StartTime).TotalSeconds * Environment.ProcessorCount),
-                    TotalPhysicalMemorySize = memory.TotalAvailableMemoryBytes,
-                    FreePhysicalMemorySize = memory.TotalAvailableMemoryBytes - memory.MemoryLoadBytes,
+                    TotalPhysicalMemorySize = meminfo["MemTotal"],
+                    FreePhysicalMemorySize = meminfo["MemAvailable"],
                     TotalSwapSpaceSize = meminfo.GetValueOrDefault("SwapTotal"),
                     FreeSwapSpaceSize = meminfo.GetValueOrDefault("SwapFree")
                 };
