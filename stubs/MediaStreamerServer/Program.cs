@@ -36,6 +36,7 @@ namespace MediaStreamerServer
             var sessions = new Dictionary<long, SessionResponse>();
             var files = new Dictionary<(string Bucket, string Id), byte[]>();
             long lastSessionId = 0;
+            byte[] jpeg = [0xFF, 0xD8, 0xFF, 0xD9];
 
             // One request at a time over the in-memory state; api/ calls need an issued bearer token when a client id is set.
             app.Use(async (context, next) =>
@@ -65,15 +66,14 @@ namespace MediaStreamerServer
 
             bool Covers(RecordResponse record, long start, long end) => record.Start <= start && record.End >= end;
 
-            IResult OpenSession(Guid id)
+            IResult WithStream(Guid id, Func<StoredStream, IResult> answer) => streams.TryGetValue(id, out var stored) ? answer(stored) : Results.NotFound();
+
+            IResult OpenSession(Guid id) => WithStream(id, stored =>
             {
-                if (!streams.ContainsKey(id)) return Results.NotFound();
                 var session = new SessionResponse { Id = ++lastSessionId, StreamId = id };
                 sessions.Add(session.Id, session);
                 return Results.Text($"#EXTM3U\n# session {session.Id}\n", "application/vnd.apple.mpegurl");
-            }
-
-            IResult WithStream(Guid id, Func<StoredStream, IResult> answer) => streams.TryGetValue(id, out var stored) ? answer(stored) : Results.NotFound();
+            });
 
             IResult StreamsOfKind(Func<StoredStream, bool> kind, bool fillStreams, Func<int, ICollection<StreamResponse>?, object> response)
             {
@@ -108,7 +108,7 @@ namespace MediaStreamerServer
                 ? Results.Ok(cameras.Where(camera => ids.Contains(camera.Id)))
                 : Results.NotFound());
 
-            app.MapGet("api/media/{id:guid}/snapshot", (Guid id) => WithStream(id, stored => Results.Bytes([0xFF, 0xD8, 0xFF, 0xD9], "image/jpeg")));
+            app.MapGet("api/media/{id:guid}/snapshot", (Guid id) => WithStream(id, stored => Results.Bytes(jpeg, "image/jpeg")));
             app.MapGet("api/media/{id:guid}/export", (Guid id) => WithStream(id, stored => Results.Text($"export of {stored.Stream.Name}")));
             app.MapGet("api/media/{id:guid}/segments/{path}", (Guid id, string path) => WithStream(id, stored => Results.Text($"segment {path} of {stored.Stream.Name}")));
             app.MapGet("api/media/{id:guid}/live", (Guid id) => OpenSession(id));
@@ -187,7 +187,7 @@ namespace MediaStreamerServer
                 ? Results.Ok(new ExtractArchiveToStorageResponse { Id = Guid.NewGuid().ToString("N") })
                 : Results.NotFound()));
             app.MapPost("api/streams/{id:guid}/archive/thumbnail", (Guid id, GetArchiveThumbnailRequest body) => WithStream(id, stored => stored.Records.Any(record => Covers(record, body.Time, body.Time))
-                ? Results.Bytes([0xFF, 0xD8, 0xFF, 0xD9], "image/jpeg")
+                ? Results.Bytes(jpeg, "image/jpeg")
                 : Results.NotFound()));
             app.MapPost("api/streams/{id:guid}/dvr/purge", (Guid id, CleanupDvrParametersRequest body) => WithStream(id, stored =>
             {
