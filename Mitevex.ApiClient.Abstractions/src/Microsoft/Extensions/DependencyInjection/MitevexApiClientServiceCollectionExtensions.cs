@@ -65,7 +65,7 @@ public static class MitevexApiClientServiceCollectionExtensions
         {
             builder.PrimaryHandler = new HttpClientHandler
             {
-                ServerCertificateCustomValidationCallback = (m, c, ch, e) => e == SslPolicyErrors.None
+                ServerCertificateCustomValidationCallback = (message, certificate, chain, errors) => errors == SslPolicyErrors.None
             };
         });
 
